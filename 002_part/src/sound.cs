@@ -35,9 +35,11 @@ public class sound : MonoBehaviour {
 		GUI.color=GUIColor;
 		if (GUI.Button (new Rect (graphic.offset.x+startPoint.offset.x, graphic.offset.y+startPoint.offset.y, graphic.texture.width, graphic.texture.height), 
 		graphic.texture, noGuiStyle)) {
+			audio.mute=false;
 		}
 		if (GUI.Button (new Rect (soundoff.offset.x+startPoint.offset.x, soundoff.offset.y+startPoint.offset.y, soundoff.texture.width, soundoff.texture.height), 
 		soundoff.texture, noGuiStyle)) {
+			audio.mute=true;
 		}
 	}
 //End of OnGUI

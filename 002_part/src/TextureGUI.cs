@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TextureGUI {
+	public Texture texture;
+	public Vector2 offset;
+}
