@@ -58,7 +58,7 @@ public class Object
 	{
 		var go = (GameObject)o;
 		Engine.objects.Remove(go);
-		foreach (var child in Engine.objects.FindAll(c => c.transform.parent == go.transform)) DestroyObject(child);
+		go.transform.children.ForEach(DestroyObject);
 	}
 	public static void DontDestroyOnLoad(Object o) => ((Component)o).gameObject.keep = true;
 }
@@ -129,7 +129,8 @@ public class Transform : Component
 {
 	public Vector3 position;
 	public Transform parent;
-	public void DetachChildren() => Engine.objects.ForEach(o => { if (o.transform.parent == this) o.transform.parent = null; });
+	internal List<GameObject> children => Engine.objects.FindAll(o => o.transform.parent == this);
+	public void DetachChildren() => children.ForEach(o => o.transform.parent = null);
 }
 
 public class Collider : Component { public Vector3 size = new Vector3(1, 1, 1); }
