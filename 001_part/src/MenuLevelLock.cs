@@ -90,7 +90,7 @@ public class MenuLevelLock : MonoBehaviour {
 		}
 	}
 	
-	public void Main () {
+	public void Start () {
 	  // GetInt yields 0 for a missing key, so unsaved levels stay locked.
 	  levelReached1 = PlayerPrefs.GetInt("SavedLevel1");
       levelReached2 = PlayerPrefs.GetInt("SavedLevel2");

@@ -32,6 +32,7 @@ public class sound : MonoBehaviour {
 	}
 	
 	public void OnGUI () { 
+		if (!graphic.texture) return;
 		GUI.color=GUIColor;
 		if (GUI.Button (new Rect (graphic.offset.x+startPoint.offset.x, graphic.offset.y+startPoint.offset.y, graphic.texture.width, graphic.texture.height), 
 		graphic.texture, noGuiStyle)) {

@@ -31,7 +31,7 @@ public static class Engine
 		time += step;
 		foreach (var o in objects.ToArray())
 			foreach (var c in o.components.ToArray())
-				if (!c.started) { c.started = true; c.Call("Awake"); c.Call("Main"); c.Call("Start"); }
+				if (!c.started) { c.started = true; c.Call("Awake"); c.Call("Start"); }
 		foreach (var r in routines.ToArray())
 			if (r.at <= time) { routines.Remove(r); if (objects.Contains(r.owner.gameObject)) Begin(r.owner, r.routine); }
 		Send("Update");
